@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class dGiftItem : MonoBehaviour
+{
+	[SerializeField]
+	private UISprite itemIcon;
+	[SerializeField]
+	private UILabel itemLabel;
+	
+	private void OnEnable ()
+	{
+		itemLabel.text=GameManager.Instance.getSelectItemName();
+		itemIcon.spriteName=string.Format("item_{0}", GameManager.Instance.selectItem);
+		itemIcon.MakePixelPerfect();
+	}
+}
