@@ -129,6 +129,7 @@ public class DetailManager : ScreenManager {
 		LoveUP.SetActive(false);
 		Profile.SetActive(false);
 		DetailButtons.SetActive(false);
+		nextP = getNextP();
 	}
 
 	public void StartLPUPdate(){

@@ -1,0 +1,8 @@
+[System.Serializable]
+public class Food
+{
+	/*アイテムごとのモーション*/
+	public int[] motion;
+	/*アイテムごとのセリフ*/
+	public string[] text;
+}

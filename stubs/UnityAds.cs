@@ -1,0 +1,23 @@
+// Stand-in for the Unity Ads plug-in (UnityEngine.Advertisements): every ad "plays" at once and finishes.
+using System;
+
+namespace UnityEngine.Advertisements {
+	public enum ShowResult { Failed, Skipped, Finished }
+
+	public class ShowOptions {
+		public bool pause;
+		public Action<ShowResult> resultCallback;
+	}
+
+	public static class Advertisement {
+		static bool initialized;
+		public static bool isSupported => true;
+		public static void Initialize(string gameId) => initialized = true;
+		public static bool isReady() => initialized;
+		public static bool isReady(string zoneId) => initialized;
+		public static void Show(string zoneId, ShowOptions options) {
+			Console.Out.WriteLine("[UnityAds] ad played: " + zoneId);
+			options?.resultCallback?.Invoke(ShowResult.Finished);
+		}
+	}
+}
