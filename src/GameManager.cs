@@ -1313,7 +1313,7 @@ public class GameManager : SingletonMonoBehaviourFast<GameManager>
 			strokeGauge.fillAmount = strokePoint/maxStrokePoint;
 		} else {
 			strokeGauge.fillAmount = 0;
-			second -= strokePoint;
+			second += strokePoint;
 			strokePoint = 0;
 		}
 		return	addSelectCharacterLP (second * sUP);
