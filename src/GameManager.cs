@@ -768,6 +768,7 @@ public class GameManager : SingletonMonoBehaviourFast<GameManager>
 				/*経過時間加算*/
 				int addTime = sleepSecond / 6;
 				strokePoint = Mathf.Min(maxStrokePoint, strokePoint + addTime);
+				strokeGauge.fillAmount = strokePoint / maxStrokePoint;
 				int max = Mathf.Min(addTime, 4);
 				for (int i = 0; i < 3; ++i) {
 					for (int j = 0; j < max; ++j) {
