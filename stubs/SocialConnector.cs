@@ -2,7 +2,7 @@
 using System;
 
 public static class SocialConnector {
-	public enum ServiceType { Twitter, Facebook, Line }
+	public enum ServiceType { Twitter }
 	public static string lastText, lastImagePath;
 	public static void PostMessage(ServiceType type, string text, string url, string imagePath) {
 		lastText = text;

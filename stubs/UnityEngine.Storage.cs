@@ -29,7 +29,6 @@ namespace UnityEngine {
 		public static string GetString(string key, string defaultValue = "") => Get(key, "s:") ?? defaultValue;
 		public static void SetString(string key, string value) => D[key] = "s:" + value;
 		public static bool HasKey(string key) => D.ContainsKey(key);
-		public static void DeleteKey(string key) => D.Remove(key);
 		public static void DeleteAll() => D.Clear();
 		public static void Save() {
 			var d = D;

@@ -24,7 +24,6 @@ namespace UnityEngine {
 		public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
 		public Color(float r, float g, float b) : this(r, g, b, 1f) { }
 		public static Color white => new Color(1f, 1f, 1f, 1f);
-		public static Color clear => new Color(0f, 0f, 0f, 0f);
 		public static Color operator *(Color x, Color y) => new Color(x.r * y.r, x.g * y.g, x.b * y.b, x.a * y.a);
 	}
 
@@ -36,8 +35,6 @@ namespace UnityEngine {
 		public static float Abs(float f) => Math.Abs(f);
 		public static int Abs(int i) => Math.Abs(i);
 		public static float Clamp01(float v) => v < 0f ? 0f : v > 1f ? 1f : v;
-		public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
-		public static int RoundToInt(float f) => (int)Math.Round(f);
 	}
 
 	public static class Random {
@@ -58,14 +55,13 @@ namespace UnityEngine {
 	}
 
 	public static class Input {
-		static bool held, wasHeld, down, up;
+		static bool held, wasHeld, down;
 		public static Vector3 mousePosition { get; private set; }
 		public static bool GetMouseButton(int button) => button == 0 && held;
 		public static bool GetMouseButtonDown(int button) => button == 0 && down;
-		public static bool GetMouseButtonUp(int button) => button == 0 && up;
 		public static void SetMouse(bool held, Vector3 position) { Input.held = held; mousePosition = position; }
-		internal static void BeginFrame() { down = held && !wasHeld; up = !held && wasHeld; wasHeld = held; }
-		internal static void Clear() { held = wasHeld = down = up = false; mousePosition = Vector3.zero; }
+		internal static void BeginFrame() { down = held && !wasHeld; wasHeld = held; }
+		internal static void Clear() { held = wasHeld = down = false; mousePosition = Vector3.zero; }
 	}
 
 	public class SerializeField : Attribute { }
@@ -97,7 +93,6 @@ namespace UnityEngine {
 		public void SetTrigger(string name) { lastTrigger = name; state = "Base Layer." + name; stateEnd = Time.time + stateLength; }
 		public void ResetTrigger(string name) { }
 		public void SetBool(string name, bool value) => bools[name] = value;
-		public bool GetBool(string name) => bools.TryGetValue(name, out var v) && v;
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer) {
 			if (state != Wait && Time.time >= stateEnd) state = Wait;
 			return new AnimatorStateInfo { nameHash = StringToHash(state) };

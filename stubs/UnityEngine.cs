@@ -33,7 +33,6 @@ namespace UnityEngine {
 			}
 			return null;
 		}
-		public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
 	}
 
 	public class GameObject : Object {
