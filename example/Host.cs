@@ -36,7 +36,8 @@ public class Host
 
 	public bool Tap(string name)
 	{
-		UIButton button = Engine.Objects.Where(o => o.name == name && Tappable(o))
+		GameObject black = GameObject.Find("Black");
+		UIButton button = Engine.Objects.Where(o => o.name == name && Tappable(o, black))
 			.Select(o => o.GetComponent<UIButton>()).FirstOrDefault(b => b != null);
 		if (button == null) {
 			return false;
@@ -50,12 +51,11 @@ public class Host
 	}
 
 	/* an open dialog's dark overlay takes the taps meant for what lies behind it */
-	static bool Tappable(GameObject o)
+	static bool Tappable(GameObject o, GameObject black)
 	{
 		if (!o.activeInHierarchy) {
 			return false;
 		}
-		GameObject black = GameObject.Find("Black");
 		for (Transform t = o.transform; black != null && t != null; t = t.parent) {
 			if (t == black.transform.parent) {
 				return true;
@@ -119,10 +119,11 @@ public class Host
 		StringBuilder s = new StringBuilder();
 		s.AppendLine(string.Format("screen: {0}  dialog: {1}", ScreenName, DialogName));
 		StringBuilder buttons = new StringBuilder("buttons:");
+		GameObject black = GameObject.Find("Black");
 		foreach (GameObject o in Engine.Objects.Where(o => o.activeInHierarchy)) {
 			UILabel label = o.GetComponent<UILabel>();
 			UIButton button = o.GetComponent<UIButton>();
-			if (button != null && Tappable(o)) {
+			if (button != null && Tappable(o, black)) {
 				buttons.Append(" " + o.name + (label != null && label.text != string.Empty ? "[" + label.text.Replace("\n", " ") + "]" : string.Empty)
 					+ (o.transform.localScale.x > 1f ? "(big)" : string.Empty) + (button.isEnabled ? string.Empty : "(disabled)"));
 			} else if (button == null && label != null && label.text != string.Empty) {
