@@ -452,7 +452,7 @@ public class GameManager : SingletonMonoBehaviourFast<GameManager>
 
 		if (Advertisement.isSupported) {
 			/*UnityAds*/
-			Advertisement.Initialize (UNITYADS_ANDROID);
+			Advertisement.Initialize (Application.platform == RuntimePlatform.IPhonePlayer ? UNITYADS_IOS : UNITYADS_ANDROID);
 		}
 	}
 
@@ -2537,6 +2537,6 @@ public class GameManager : SingletonMonoBehaviourFast<GameManager>
 	/// ストアページを開く
 	/// </summary>
 	public void OpenURL() {
-		Application.OpenURL (URL_ANDROID);
+		Application.OpenURL (Application.platform == RuntimePlatform.IPhonePlayer ? URL_IOS : URL_ANDROID);
 	}
 }

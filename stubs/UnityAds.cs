@@ -11,8 +11,9 @@ namespace UnityEngine.Advertisements {
 
 	public static class Advertisement {
 		static bool initialized;
+		public static string gameId { get; private set; }
 		public static bool isSupported => true;
-		public static void Initialize(string gameId) => initialized = true;
+		public static void Initialize(string id) { gameId = id; initialized = true; }
 		public static bool isReady() => initialized;
 		public static bool isReady(string zoneId) => initialized;
 		public static void Show(string zoneId, ShowOptions options) {

@@ -37,8 +37,12 @@ namespace UnityEngine {
 		}
 	}
 
+	public enum RuntimePlatform { Android, IPhonePlayer }
+
 	public static class Application {
 		public static string lastURL;
+		/* the host runs the game as its Android build; a test may set another */
+		public static RuntimePlatform platform { get; set; } = RuntimePlatform.Android;
 		public static string persistentDataPath { get; set; } = Path.Combine(AppContext.BaseDirectory, "PersistentData");
 		public static string streamingAssetsPath { get; set; } = Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
 		public static void OpenURL(string url) { lastURL = url; Console.Out.WriteLine("OpenURL: " + url); }

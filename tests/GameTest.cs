@@ -83,6 +83,7 @@ public abstract class GameTest : IDisposable
 	public void Dispose()
 	{
 		Engine.Reset();
+		Application.platform = RuntimePlatform.Android;
 		if (Directory.Exists(Save)) {
 			Directory.Delete(Save, true);
 		}

@@ -65,6 +65,17 @@ public class SettingTests : GameTest
 	}
 
 	[Fact]
+	public void IPhoneUsesItsAdsIdAndStorePage()
+	{
+		Saved(0);
+		Application.platform = RuntimePlatform.IPhonePlayer;
+		StartGame();
+		Assert.Equal("1000002", UnityEngine.Advertisements.Advertisement.gameId);
+		Tap("Setting", "Review");
+		Assert.Equal("https://apps.example/app/kanojo", Application.lastURL);
+	}
+
+	[Fact]
 	public void ResumeAfterAMinuteRefillsStrokeAndHearts()
 	{
 		SleepWithEmptyGauge(61);
