@@ -10,12 +10,11 @@ namespace UnityEngine.Advertisements {
 	}
 
 	public static class Advertisement {
-		static bool initialized;
 		public static string gameId { get; private set; }
 		public static bool isSupported => true;
-		public static void Initialize(string id) { gameId = id; initialized = true; }
-		public static bool isReady() => initialized;
-		public static bool isReady(string zoneId) => initialized;
+		public static void Initialize(string id) => gameId = id;
+		public static bool isReady() => gameId != null;
+		public static bool isReady(string zoneId) => gameId != null;
 		public static void Show(string zoneId, ShowOptions options) {
 			Console.Out.WriteLine("[UnityAds] ad played: " + zoneId);
 			options?.resultCallback?.Invoke(ShowResult.Finished);
