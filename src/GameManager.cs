@@ -539,7 +539,7 @@ public class GameManager : SingletonMonoBehaviourFast<GameManager>
 		adsTime			= PlayerPrefs.GetInt("PlayerPrefsAdsTime"				,0);
 		eveRank			= PlayerPrefs.GetInt("PlayerPrefsEveRank"				,0);
 		EP				= PlayerPrefs.GetFloat("PlayerPrefsEvePoint"			,0f);
-		strokePoint		= PlayerPrefs.GetFloat("PlayerPrefsStrokePoint"			,(float)maxStrokePoint);
+		strokePoint		= PlayerPrefs.GetFloat("PlayerPrefsStrokePoint"			,maxStrokePoint);
 		gaugeUP			= PlayerPrefs.GetInt("PlayerPrefsGaugeUP"				,0)	== 1;
 		strokeUP		= PlayerPrefs.GetInt("PlayerPrefsStrokeUP"				,0)	== 1;
 		bottiPlus		= PlayerPrefs.GetInt("PlayerPrefsBottiPlus"				,0)	== 1;
@@ -2530,7 +2530,7 @@ public class GameManager : SingletonMonoBehaviourFast<GameManager>
 		}
 
 		// LINEに投稿
-		Application.OpenURL ("http://line.naver.jp/R/msg/text/?" + WWW.EscapeURL (string.Format (shareText), System.Text.Encoding.UTF8));
+		Application.OpenURL ("http://line.naver.jp/R/msg/text/?" + WWW.EscapeURL (shareText, System.Text.Encoding.UTF8));
 	}
 
 	/// <summary>
