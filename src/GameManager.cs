@@ -464,10 +464,10 @@ public class GameManager : SingletonMonoBehaviourFast<GameManager>
 		GetTimeStamp ();
 
 		/*X軸Y軸端を取得*/
-		Y_T = base.transform.FindChild ("MainCamera/Common/Anchor(Top)").position.y;
-		Y_B = base.transform.FindChild ("MainCamera/Common/Anchor(Bottom)").position.y;
-		X_L = base.transform.FindChild ("MainCamera/Home/HomeUI/LeftButton").position.x;
-		X_R = base.transform.FindChild ("MainCamera/Home/HomeUI/RightButton").position.x;
+		Y_T = transform.FindChild ("MainCamera/Common/Anchor(Top)").position.y;
+		Y_B = transform.FindChild ("MainCamera/Common/Anchor(Bottom)").position.y;
+		X_L = transform.FindChild ("MainCamera/Home/HomeUI/LeftButton").position.x;
+		X_R = transform.FindChild ("MainCamera/Home/HomeUI/RightButton").position.x;
 
 		/*キャラクター活性化*/
 		for (int i = 0; i < 10;  ++i) {
@@ -943,7 +943,7 @@ public class GameManager : SingletonMonoBehaviourFast<GameManager>
 		ShowScreen (MyScreen.setting, myPt);
 
 		if (selectChara) {
-				TransformExtension.addLocalPositionY (selectChara.transform	, 10f);
+				selectChara.transform.addLocalPositionY (10f);
 		}
 	
       
@@ -959,7 +959,7 @@ public class GameManager : SingletonMonoBehaviourFast<GameManager>
 		ShowScreen (tempScreen, myPt);
 		settingBtn.SetActive (true);
 		if (selectChara) {
-				TransformExtension.addLocalPositionY (selectChara.transform	, -10f);
+				selectChara.transform.addLocalPositionY (-10f);
 		}
 		
 		if (tempScreen == MyScreen.create || tempScreen == MyScreen.detail)
@@ -1411,7 +1411,7 @@ public class GameManager : SingletonMonoBehaviourFast<GameManager>
 			/*アイテム演出*/
 			Debug.Log (string.Empty + flag + (tempStage*3));
 			detailManager.OnGiftItem(flag, flag + (tempStage*3));
-			this.saveCharacterLP ();
+			saveCharacterLP ();
 		}
 	}
 
@@ -1971,7 +1971,7 @@ public class GameManager : SingletonMonoBehaviourFast<GameManager>
 		homeManager.myUI.SetActive (false);
 		homeManager.myContent.SetActive (false);
 		/*カノジョ画面外へ移動する*/
-		TransformExtension.localPositionY (charaParent, -1000f);
+		charaParent.localPositionY (-1000f);
 
 		loadFrameSP.alpha = 1f;
 		loadManager.LoadingActive();
