@@ -697,8 +697,7 @@ public class GameManager : SingletonMonoBehaviourFast<GameManager>
 	private void Update()
 	{
 		if (Input.GetMouseButtonDown (0)) {
-			tapPartcleTrans
-			.position = mainCamera.ScreenToWorldPoint(Input.mousePosition);
+			tapPartcleTrans.position = mainCamera.ScreenToWorldPoint(Input.mousePosition);
 			tapPartcle.Emit (2);
 		}
 	}
