@@ -14,7 +14,6 @@ namespace UnityEngine.Advertisements {
 		public static bool isSupported => true;
 		public static void Initialize(string id) => gameId = id;
 		public static bool isReady() => gameId != null;
-		public static bool isReady(string zoneId) => gameId != null;
 		public static void Show(string zoneId, ShowOptions options) {
 			Console.Out.WriteLine("[UnityAds] ad played: " + zoneId);
 			options?.resultCallback?.Invoke(ShowResult.Finished);
